@@ -14,14 +14,21 @@ public class GarageTests {
 		Assert.Equal("Score: 7", Label("Score"));
 	}
 
+	/// <summary>
+	/// The Show message of the vehicle's group, its buy button, its unlock flag and its Cost.
+	/// </summary>
+	public static readonly TheoryData<string, string, string, int> BuyButtons = new TheoryData<string, string, string, int> {
+		{ "ShowOldTruck", "BuyOldTruck", "OldTruckUnlocked", 50 },
+		{ "ShowBus", "BuyVeBus", "VeBusUnlocked", 100 },
+		{ "ShowTruck", "BuyPickup", "PickupUnlocked", 75 },
+		{ "ShowCoupe", "BuyCoupe", "SportCoupeUnlocked", 150 },
+		{ "ShowBigFoot", "BuyBigFoot", "BigFootUnlocked", 200 },
+		{ "ShowMoto", "BuyMoto", "MotoUnlocked", 120 },
+		{ "ShowBike", "BuyBike", "BikeUnlocked", 30 },
+	};
+
 	[Theory]
-	[InlineData("ShowOldTruck", "BuyOldTruck", "OldTruckUnlocked", 50)]
-	[InlineData("ShowBus", "BuyVeBus", "VeBusUnlocked", 100)]
-	[InlineData("ShowTruck", "BuyPickup", "PickupUnlocked", 75)]
-	[InlineData("ShowCoupe", "BuyCoupe", "SportCoupeUnlocked", 150)]
-	[InlineData("ShowBigFoot", "BuyBigFoot", "BigFootUnlocked", 200)]
-	[InlineData("ShowMoto", "BuyMoto", "MotoUnlocked", 120)]
-	[InlineData("ShowBike", "BuyBike", "BikeUnlocked", 30)]
+	[MemberData(nameof(BuyButtons))]
 	public void BuyingAVehicleTakesItsCostAndStoresTheUnlock(string show, string button, string flag, int cost) {
 		Start("coinsFound=" + (cost + 7));
 		Do("wait 0.04", "send Garage " + show, "wait 0.1");
@@ -36,13 +43,7 @@ public class GarageTests {
 	}
 
 	[Theory]
-	[InlineData("ShowOldTruck", "BuyOldTruck", "OldTruckUnlocked", 50)]
-	[InlineData("ShowBus", "BuyVeBus", "VeBusUnlocked", 100)]
-	[InlineData("ShowTruck", "BuyPickup", "PickupUnlocked", 75)]
-	[InlineData("ShowCoupe", "BuyCoupe", "SportCoupeUnlocked", 150)]
-	[InlineData("ShowBigFoot", "BuyBigFoot", "BigFootUnlocked", 200)]
-	[InlineData("ShowMoto", "BuyMoto", "MotoUnlocked", 120)]
-	[InlineData("ShowBike", "BuyBike", "BikeUnlocked", 30)]
+	[MemberData(nameof(BuyButtons))]
 	public void AVehicleCostingMoreThanTheBalanceStaysLocked(string show, string button, string flag, int cost) {
 		Start("coinsFound=" + (cost - 1));
 		Do("wait 0.04", "send Garage " + show, "wait 0.1", "click " + button);
