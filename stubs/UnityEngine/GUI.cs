@@ -13,7 +13,6 @@ namespace UnityEngine {
 	public class GUISkin : Object {
 		public GUIStyle box = new GUIStyle();
 		public GUIStyle button = new GUIStyle();
-		public GUIStyle label = new GUIStyle();
 	}
 
 	public class GUIRecord {
