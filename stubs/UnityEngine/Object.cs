@@ -103,7 +103,7 @@ namespace UnityEngine {
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
 		public Component GetComponent(Type type) {
-			return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
+			return Components.FirstOrDefault(type.IsInstanceOfType);
 		}
 
 		public IEnumerable<Component> Components { get { return components.Where(c => !c.destroyed); } }
@@ -123,7 +123,7 @@ namespace UnityEngine {
 
 		void Collect(Type type, List<Component> found) {
 			if (!activeInHierarchy) return;
-			found.AddRange(components.Where(c => type.IsInstanceOfType(c) && !c.destroyed));
+			found.AddRange(Components.Where(type.IsInstanceOfType));
 			foreach (Transform child in transform.children) child.gameObject.Collect(type, found);
 		}
 
