@@ -22,6 +22,7 @@ public class UIDampening : MonoBehaviour {
 
         StartCoroutine(WaitAndPrint());
         Money = PlayerPrefs.GetInt("coinsFound", 0);
+        locked = false;
         currentVehicleScript = GameObject.Find("_Important").GetComponent<VehicleChoose>();
 
         car = VehicleChoose.v2D;
@@ -42,8 +43,7 @@ public class UIDampening : MonoBehaviour {
 
                     if(wheelScript.suspension.Damper >= DampeningLimit)
                     { 
-                    // locked is only ever set true in this class, so once maxed the button stays
-                    // maxed for this component's lifetime.
+                    // locked is cleared at the top of Start, so it holds for the vehicle shown now.
                     locked = true; 
                     }
 
@@ -232,8 +232,9 @@ public class UIDampening : MonoBehaviour {
 	
 	void OnClick() { 
 
-        // Money and timesPurchased are the values read in Start; the damper and label follow the
-        // new count only when Start runs again.
+        // The balance is read again here, since other buttons spend coins too; the damper and label
+        // follow the new count only when Start runs again.
+        Money = PlayerPrefs.GetInt("coinsFound", 0);
         if ((locked == false) && Money >= Cost)
         {
             // Each key below must match the one read in Start for that vehicle, or the upgrade is
@@ -277,12 +278,14 @@ public class UIDampening : MonoBehaviour {
              { 
                   UItext.text = "Leveled Up!";  PlayerPrefs.SetInt("BikeDampening", (timesPurchased +1)); 
              }
+             // A second click before the refresh buys the next level at its price.
+             timesPurchased = timesPurchased + 1;
+             Cost = (timesPurchased) * 50;
 
         }
         else
         {
-            // Also shown when the upgrade is maxed, since a locked button lands here too.
-            UItext.text = "You Need More Coins!";
+            UItext.text = locked ? "Maxed Out !" : "You Need More Coins!";
         }
      }
     /// <summary>

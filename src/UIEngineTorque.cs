@@ -29,6 +29,7 @@ public class UIEngineTorque : MonoBehaviour {
 
         
         Money = PlayerPrefs.GetInt("coinsFound", 0);
+        locked = false;
         currentVehicleScript = GameObject.Find("_Important").GetComponent<VehicleChoose>();
         StartCoroutine(WaitAndPrint());
         car = VehicleChoose.v2D;
@@ -162,8 +163,8 @@ public class UIEngineTorque : MonoBehaviour {
                 
         }
 	
-		// Runs after the branch label, so "Maxed Out !" replaces the price; locked is never
-		// cleared again in this class.
+		// Runs after the branch label, so "Maxed Out !" replaces the price; locked is cleared at
+		// the top of Start, so it holds for the vehicle shown now.
 		if (script.torque >= TorqueLimit ){locked =true; if(locked){ UItext.text = "Maxed Out !";}
 
 		}
@@ -172,7 +173,9 @@ public class UIEngineTorque : MonoBehaviour {
 	
 	void OnClick() { 
 
-        // The stored count rises here; the torque follows only when Start rereads it.
+        // The stored count rises here; the torque follows only when Start rereads it. The balance
+        // is read again, since other buttons spend coins too.
+        Money = PlayerPrefs.GetInt("coinsFound", 0);
         if (locked == false)
         {
             if (Money >= Cost)
@@ -209,6 +212,10 @@ public class UIEngineTorque : MonoBehaviour {
 
                  if (car ==("ShowBike"))
                  {UItext.text = "Leveled Up!";  PlayerPrefs.SetInt("BikeTorgue", (timesPurchased +1));} 
+
+                 // A second click before the refresh buys the next level at its price.
+                 timesPurchased = timesPurchased + 1;
+                 Cost = (timesPurchased) * 50;
             }
 
             else

@@ -31,6 +31,7 @@ public class UIRideHeight : MonoBehaviour {
 		StartCoroutine(WaitAndPrint());
 		
 		Money = PlayerPrefs.GetInt( "coinsFound", 0  );
+		locked = false;
 		currentVehicleScript = GameObject.Find("_Important").GetComponent<VehicleChoose>();
 		car = VehicleChoose.v2D;
 		
@@ -44,8 +45,8 @@ public class UIRideHeight : MonoBehaviour {
 				WScript.suspension.Limit = 0.282f + (timesPurchased * 0.1f);
 				SuspensionLimit = 1.282f;
 				
-				// locked is only set here, never cleared. Once any wheel reaches the cap, the
-				// button stays maxed for the life of this component.
+				// locked is cleared at the top of Start. Once any wheel reaches the cap, the
+				// button stays maxed while this vehicle is shown.
 				if (WScript.suspension.Limit >= SuspensionLimit ){
 					locked = true;
 				}
@@ -109,10 +110,9 @@ public class UIRideHeight : MonoBehaviour {
 			
 			timesPurchased = PlayerPrefs.GetInt("SportCoupeSuspension", 0);
 			foreach ( Wheel2D WScript in Script ){
-				// With the 0.02 step, the cap one unit above the base takes about 50 levels, and
-				// level 10 gives only 0.397. Pickup, BigFoot, Moto and Bike below use the same
-				// step.
-				WScript.suspension.Limit = 0.197f + (timesPurchased * 0.02f);
+				// 0.1 per level, as for the trucks, so the cap one unit above the base comes after
+				// 10 levels. Pickup, BigFoot, Moto and Bike below use the same step.
+				WScript.suspension.Limit = 0.197f + (timesPurchased * 0.1f);
 				SuspensionLimit = 1.197f;
 				
 				if (WScript.suspension.Limit >= SuspensionLimit ){
@@ -133,7 +133,7 @@ public class UIRideHeight : MonoBehaviour {
 			
 			timesPurchased = PlayerPrefs.GetInt("PickupSuspension", 0);
 			foreach ( Wheel2D WScript in Script ){
-				WScript.suspension.Limit = 0.342f + (timesPurchased * 0.02f);
+				WScript.suspension.Limit = 0.342f + (timesPurchased * 0.1f);
 				SuspensionLimit = 1.342f;
 				
 				if (WScript.suspension.Limit >= SuspensionLimit ){
@@ -154,7 +154,7 @@ public class UIRideHeight : MonoBehaviour {
 			
 			timesPurchased = PlayerPrefs.GetInt("BigFootSuspension", 0);
 			foreach ( Wheel2D WScript in Script ){
-				WScript.suspension.Limit = 0.239f + (timesPurchased * 0.02f);
+				WScript.suspension.Limit = 0.239f + (timesPurchased * 0.1f);
 				SuspensionLimit = 1.239f;
 				
 				if (WScript.suspension.Limit >= SuspensionLimit ){
@@ -175,7 +175,7 @@ public class UIRideHeight : MonoBehaviour {
 			
 			timesPurchased = PlayerPrefs.GetInt("MotoSuspension", 0);
 			foreach ( Wheel2D WScript in Script ){
-				WScript.suspension.Limit = 0.205f + (timesPurchased * 0.02f);
+				WScript.suspension.Limit = 0.205f + (timesPurchased * 0.1f);
 				SuspensionLimit = 1.205f;
 				
 				if (WScript.suspension.Limit >= SuspensionLimit ){
@@ -196,7 +196,7 @@ public class UIRideHeight : MonoBehaviour {
 			
 			timesPurchased = PlayerPrefs.GetInt("BikeSuspension", 0);
 			foreach ( Wheel2D WScript in Script ){
-				WScript.suspension.Limit = 0.05f + (timesPurchased * 0.02f);
+				WScript.suspension.Limit = 0.05f + (timesPurchased * 0.1f);
 				SuspensionLimit = 1.05f;
 				
 				if (WScript.suspension.Limit >= SuspensionLimit ){
@@ -215,7 +215,8 @@ public class UIRideHeight : MonoBehaviour {
 	
 	void OnClick( ){
 		// Coins are saved before the level. The new level only reaches the wheels when Start next
-		// runs.
+		// runs. The balance is read again, since other buttons spend coins too.
+		Money = PlayerPrefs.GetInt( "coinsFound", 0  );
 		if( !locked && Money >= Cost){	
 				PlayerPrefs.SetInt ("coinsFound", Money - Cost);
 				// The in-memory balance drops too, so a second click before the refresh is checked
@@ -253,8 +254,11 @@ public class UIRideHeight : MonoBehaviour {
 				UItext.text = "Leveled Up!";
 				PlayerPrefs.SetInt("BikeSuspension", timesPurchased + 1);
 			}
+			// A second click before the refresh buys the next level at its price.
+			timesPurchased = timesPurchased + 1;
+			Cost = timesPurchased * 50;
 		} else {
-				UItext.text = "You Need More Coins!";	
+				UItext.text = locked ? "Maxed Out !" : "You Need More Coins!";
 		}
 	}
 	IEnumerator WaitAndPrint() {

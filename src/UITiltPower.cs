@@ -26,6 +26,7 @@ public class UITiltPower : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Money = PlayerPrefs.GetInt( "coinsFound", 0  );
+		locked = false;
 		currentVehicleScript = GameObject.Find("_Important").GetComponent<VehicleChoose>();
 		StartCoroutine(WaitAndPrint());
 		car = VehicleChoose.v2D;
@@ -41,8 +42,7 @@ public class UITiltPower : MonoBehaviour {
 		script.tiltPower = 63+(timesPurchased*2);
 		
 		TiltLimit = 83;
-			// locked still holds its value from the previous Start, because the cap check only
-			// runs after all the branches.
+			// locked was cleared at the top of Start; the cap check runs after all the branches.
 			if( !locked){
 				Cost = timesPurchased * 50;
 				UItext.text = "" + Cost + "00 Coins  " + timesPurchased + " of 10";
@@ -156,7 +156,7 @@ public class UITiltPower : MonoBehaviour {
 		}
 		
 			// Uses the script that the matching branch assigned. Replaces the price text with
-			// "Maxed Out !", and locked is never cleared afterwards.
+			// "Maxed Out !"; locked holds until the next Start.
 			if (script.tiltPower >= TiltLimit ){
 			locked = true;
 			if( locked){
@@ -168,6 +168,7 @@ public class UITiltPower : MonoBehaviour {
 	void OnClick( ){
 		// Coins are saved before the level. The tilt change shows only when Start next reapplies
 		// the saved level.
+		Money = PlayerPrefs.GetInt( "coinsFound", 0  );
 		if( !locked && Money >= Cost){	
 				PlayerPrefs.SetInt ("coinsFound", Money - Cost);
 				// Also lowers the in-memory balance, so a repeated click before the refresh is
@@ -208,9 +209,11 @@ public class UITiltPower : MonoBehaviour {
 				UItext.text = "Leveled Up!";
 				PlayerPrefs.SetInt("BikeTilt", timesPurchased + 1);
 			}
-			
+			// A second click before the refresh buys the next level at its price.
+			timesPurchased = timesPurchased + 1;
+			Cost = timesPurchased * 50;
 		} else {
-				UItext.text = "You Need More Coins!";	
+				UItext.text = locked ? "Maxed Out !" : "You Need More Coins!";
 		}
 	}
 	IEnumerator WaitAndPrint() {

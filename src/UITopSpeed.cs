@@ -25,6 +25,7 @@ public class UITopSpeed : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Money = PlayerPrefs.GetInt( "coinsFound", 0  );
+		locked = false;
 		currentVehicleScript = GameObject.Find("_Important").GetComponent<VehicleChoose>();
 		StartCoroutine(WaitAndPrint());
 		car = VehicleChoose.v2D;
@@ -38,8 +39,7 @@ public class UITopSpeed : MonoBehaviour {
 		script.maxSpeed = 44+timesPurchased;
 		
 		MaxSpeedLimit = 54;
-			// locked carries over from the previous Start, because the cap check runs only after
-			// all the branches.
+			// locked was cleared at the top of Start; the cap check runs after all the branches.
 			if( !locked){
 				Cost = timesPurchased * 50;
 				UItext.text = "" + Cost + "00 Coins  " + timesPurchased + " of 10";
@@ -147,8 +147,8 @@ public class UITopSpeed : MonoBehaviour {
 			}
 		}		
 		
-		// Replaces the price label with "Maxed Out !". Once locked is set it stays set, so clicks
-		// then fall to the coins message.
+		// Replaces the price label with "Maxed Out !". locked holds until the next Start, so
+		// clicks until then show the same.
 		if (script.maxSpeed >= MaxSpeedLimit ){
 			locked = true;
 			if( locked){
@@ -159,6 +159,7 @@ public class UITopSpeed : MonoBehaviour {
 	
 	void OnClick( ){
 		// Coins are saved first. The higher maxSpeed only takes effect when Start runs again.
+		Money = PlayerPrefs.GetInt( "coinsFound", 0  );
 		if( !locked && Money >= Cost){	
 				PlayerPrefs.SetInt ("coinsFound", Money - Cost);
 				// Reducing Money here means a second click before the refresh checks the lowered
@@ -199,9 +200,11 @@ public class UITopSpeed : MonoBehaviour {
 				UItext.text = "Leveled Up!";
 				PlayerPrefs.SetInt("BikeMaxSpeed", timesPurchased + 1);
 			}
-			
+			// A second click before the refresh buys the next level at its price.
+			timesPurchased = timesPurchased + 1;
+			Cost = timesPurchased * 50;
 		} else {
-				UItext.text = "You Need More Coins!";	
+				UItext.text = locked ? "Maxed Out !" : "You Need More Coins!";
 		}
 	}
 	

@@ -28,6 +28,7 @@ public class UIWeightReduction : MonoBehaviour
         // Coins are re-read on every pass of Start, so the balance follows spending made
         // elsewhere.
         Money = PlayerPrefs.GetInt("coinsFound", 0);
+        locked = false;
         currentVehicleScript = GameObject.Find("_Important").GetComponent<VehicleChoose>();
         // In the main scene, WaitAndPrint calls Start again after one second, and that call starts
         // a new wait. This repeats the refresh every second for as long as the object lives.
@@ -172,7 +173,7 @@ public class UIWeightReduction : MonoBehaviour
         }
 
 		// The floor check runs after every branch, so it replaces the price text once the mass
-		// reaches MinWeight. Once set, locked stays true for this object.
+		// reaches MinWeight. Once set, locked stays true until the next pass of Start.
 		if (script.mass <= MinWeight)
 		{
 			locked = true;
@@ -186,8 +187,10 @@ public class UIWeightReduction : MonoBehaviour
 
     void OnClick()
     {
-        // Cost and timesPurchased come from the last refresh. Clicking again before the next
-        // refresh charges the same price and writes the same level again.
+        // Cost and timesPurchased come from the last refresh and are moved on after a purchase,
+        // so clicking again before the next refresh buys the next level at its price. The balance
+        // is read again, since other buttons spend coins too.
+        Money = PlayerPrefs.GetInt("coinsFound", 0);
         if (locked == false && Money >= Cost)
         {
             // The reduced balance is saved before the level. Both are stored in PlayerPrefs and
@@ -244,10 +247,12 @@ public class UIWeightReduction : MonoBehaviour
                 UItext.text = "Leveled Up!";
                 PlayerPrefs.SetInt("BikeWeightReduction", timesPurchased + 1);
             }
+            timesPurchased = timesPurchased + 1;
+            Cost = timesPurchased * 50;
         }
         else
         {
-            UItext.text = "You Need More Coins!";
+            UItext.text = locked ? "Maxed Out !" : "You Need More Coins!";
         }
     }
 

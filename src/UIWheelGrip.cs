@@ -34,6 +34,7 @@ public class UIWheelGrip : MonoBehaviour {
 		// The balance is kept in hundreds: the labels append "00", so a stored 150 is shown as
 		// 15000.
 		Money = PlayerPrefs.GetInt ("coinsFound", 0);
+		locked = false;
 		currentVehicleScript = GameObject.Find ("_Important").GetComponent<VehicleChoose>();
 		car = VehicleChoose.v2D;
 		// On the main scene this reruns Start every second, so price, level and wheels follow
@@ -52,7 +53,7 @@ public class UIWheelGrip : MonoBehaviour {
 				// 2 = 3.4, and level 10 reaches the 6.4 cap.
 				wheel.tenacity = 1.4f + ((float)timesPurchased * .5f);
 				WheelGripLimit = 6.4f;
-				// locked is only ever set to true, so once capped the button stays maxed out.
+				// locked is cleared at the top of Start, so it holds for the vehicle shown now.
 				if (wheel.tenacity >= WheelGripLimit) {
 					locked = true;
 				}
@@ -244,8 +245,10 @@ public class UIWheelGrip : MonoBehaviour {
 	void OnClick() {
 		
 		
-		// Price and lock come from the last Start. Neither timesPurchased, Cost nor the wheels
-		// change here; they are recomputed only when Start runs again.
+		// Price and lock come from the last Start. A purchase moves timesPurchased and Cost on,
+		// so a second click buys the next level; the wheels change only when Start runs again.
+		// The balance is read again, since other buttons spend coins too.
+		Money = PlayerPrefs.GetInt ("coinsFound", 0);
 		if (!locked && Money >= Cost ) {
 			// The balance is saved before the per-vehicle branches, whichever one matches.
 			PlayerPrefs.SetInt ("coinsFound", Money - Cost); 
@@ -296,9 +299,11 @@ public class UIWheelGrip : MonoBehaviour {
 					PlayerPrefs.SetInt ("BikeWheelGrip", timesPurchased +1); 
 					
 				} 
+				timesPurchased = timesPurchased + 1;
+				Cost = timesPurchased * 50;
 
 		} else {
-			UItext.text = "You Need More Coins!";
+			UItext.text = locked ? "Maxed Out!" : "You Need More Coins!";
 		}
 	}
 	/// <summary>

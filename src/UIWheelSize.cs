@@ -29,6 +29,7 @@ public class UIWheelSize : MonoBehaviour {
 		// this Start has finished.
 		StartCoroutine(WaitAndPrint());
 		Money = PlayerPrefs.GetInt ("coinsFound", 0);
+		locked = false;
 		currentVehicleScript = GameObject.Find ("_Important").GetComponent<VehicleChoose>();
 		car = VehicleChoose.v2D;
 		if (car == "ShowOldTruck") {
@@ -40,7 +41,7 @@ public class UIWheelSize : MonoBehaviour {
 				// Size grows 0.05 per level from 1.24. Level 10 gives 1.74, the cap.
 				wheel.size = 1.24f + ((float)timesPurchased * .05f);
 				WheelSizeLimit = 1.74f;
-				// locked is never reset, so "Maxed Out !" stays once a level meets the cap.
+				// locked is reset at the top of Start, so "Maxed Out !" holds for the vehicle shown.
 				if (wheel.size >= WheelSizeLimit) {
 					locked = true;
 				}
@@ -235,8 +236,10 @@ public class UIWheelSize : MonoBehaviour {
 	void OnClick() {
 		
 		
-		// Uses Cost and locked from the last Start. Nothing here updates timesPurchased, so the
-		// new level and price appear only after Start runs again.
+		// Uses Cost and locked from the last Start. A purchase moves timesPurchased and Cost on, so
+		// a second click buys the next level; the wheels change only after Start runs again. The
+		// balance is read again, since other buttons spend coins too.
+		Money = PlayerPrefs.GetInt ("coinsFound", 0);
 		if (!locked && Money >= Cost ) {
 				PlayerPrefs.SetInt ("coinsFound", Money - Cost); 
 				Money = Money - Cost;
@@ -286,9 +289,11 @@ public class UIWheelSize : MonoBehaviour {
 					PlayerPrefs.SetInt ("BikeWheelSize", timesPurchased +1); 
 					
 				} 
+				timesPurchased = timesPurchased + 1;
+				Cost = timesPurchased * 50;
 				
 		} else {
-			UItext.text = "You Need More Coins!";
+			UItext.text = locked ? "Maxed Out !" : "You Need More Coins!";
 		}
 	}
 	/// <summary>

@@ -99,31 +99,43 @@ public class GarageTests {
 		yield return new object[] { "WeightUpgrade", "MotoWeightReduction", 10, "Maxed Out !", 20f, -1f, (Func<float>)(() => Moto().mass) };
 		yield return new object[] { "GripUpgrade", "MotoWheelGrip", 10, "Maxed Out!", 0.4f, 0.5f, (Func<float>)(() => Wheel().tenacity) };
 		yield return new object[] { "WheelSizeUpgrade", "MotoWheelSize", 10, "Maxed Out !", 1f, 0.02f, (Func<float>)(() => Wheel().size) };
-		yield return new object[] { "RideHeightUpgrade", "MotoSuspension", 50, "Maxed Out !", 0.205f, 0.02f, (Func<float>)(() => Wheel().suspension.Limit) };
+		yield return new object[] { "RideHeightUpgrade", "MotoSuspension", 10, "Maxed Out !", 0.205f, 0.1f, (Func<float>)(() => Wheel().suspension.Limit) };
 		yield return new object[] { "DampeningUpgrade", "MotoDampening", 10, "Maxed Out !", 1f, 5f, (Func<float>)(() => Wheel().suspension.Damper) };
 	}
 
 	/// <summary>
-	/// Price and level from the stored count, one level bought with the exact price, applied at the next
-	/// refresh; then the message once the coins are gone.
+	/// Price and level from the stored count, a level bought with the exact price and a second one before the
+	/// refresh at the next price, applied at the next refresh; then the message once the coins are gone.
 	/// </summary>
 	[Theory]
 	[MemberData(nameof(Upgrades))]
 	public void EachUpgradeSellsOneLevelAndAppliesItOnRefresh(string button, string key, int cap, string maxed, float start, float step, Func<float> value) {
-		Start("coinsFound=150", key + "=3");
+		Start("coinsFound=350", key + "=3");
 		Do("send _Important ShowMoto", "wait 0.1");
 		Assert.Equal("15000 Coins  3 of 10", Label(button));
 		Assert.Equal(start + 3 * step, value(), 4);
 		Do("click " + button);
 		Assert.Equal("Leveled Up!", Label(button));
-		Assert.Equal(0, Pref("coinsFound"));
+		Assert.Equal(200, Pref("coinsFound"));
 		Assert.Equal(4, Pref(key));
+		Do("click " + button);
+		Assert.Equal(0, Pref("coinsFound"));
+		Assert.Equal(5, Pref(key));
 		Do("wait 1");
-		Assert.Equal(start + 4 * step, value(), 4);
-		Assert.Equal("20000 Coins  4 of 10", Label(button));
+		Assert.Equal(start + 5 * step, value(), 4);
+		Assert.Equal("25000 Coins  5 of 10", Label(button));
 		Do("click " + button);
 		Assert.Equal("You Need More Coins!", Label(button));
-		Assert.Equal(4, Pref(key));
+		Assert.Equal(5, Pref(key));
+	}
+
+	[Fact]
+	public void UpgradesBoughtOneAfterAnotherEachTakeTheirCost() {
+		Start("coinsFound=1200");
+		foreach (object[] upgrade in Upgrades()) PlayerPrefs.SetInt((string)upgrade[1], 3);
+		Do("send _Important ShowMoto", "wait 0.1");
+		foreach (object[] upgrade in Upgrades()) Do("click " + upgrade[0]);
+		Assert.Equal(0, Pref("coinsFound"));
 	}
 
 	[Theory]
@@ -138,6 +150,8 @@ public class GarageTests {
 		Do("click " + button);
 		Assert.Equal(100000, Pref("coinsFound"));
 		Assert.Equal(cap, Pref(key));
+		Do("send _Important ShowBike", "wait 1");
+		Assert.Equal("000 Coins  0 of 10", Label(button));
 	}
 
 	[Fact]
