@@ -57,6 +57,11 @@ public static class Program {
 			break;
 		case "key":
 			Input.down.Add(Input.Key(words[1]));
+			Input.held.Add(Input.Key(words[1]));
+			break;
+		case "release":
+			Input.held.Remove(Input.Key(words[1]));
+			Input.up.Add(Input.Key(words[1]));
 			break;
 		case "axis":
 			Input.axes[words[1]] = Number(words[2]);

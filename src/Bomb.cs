@@ -10,7 +10,7 @@ public class Bomb : MonoBehaviour {
 		StartCoroutine(Wait(projectileLifeSpan));
 	}
 	IEnumerator Wait(float Delay)  {
-		yield return new WaitForSeconds(0);
+		yield return new WaitForSeconds(Delay);
 		// Destroys the assigned Vehicles object, not this bomb's own object.
 		Destroy(Vehicles);
 	}

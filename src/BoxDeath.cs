@@ -9,13 +9,13 @@ public class BoxDeath : MonoBehaviour {
 	void Start() {
 		oldTruck =  GameObject.Find("OldTruck");
 		_GameManager = GameObject.Find("_GameManager"); 
+		t = 1;
 	}
 	
 	/// <summary>
-	/// The timer restarts at 1 on each contact, and only the OldTruck tag counts.
+	/// The timer starts at 1 and grows while the OldTruck touches this; only the OldTruck tag counts.
 	/// </summary>
-	void OnCollisionEnter (Collision col){		
-		t = 1;
+	void OnCollisionStay (Collision col){		
 		if (col.gameObject.tag == "OldTruck") {
 			t += Time.deltaTime;
 			if (t >= 3) {

@@ -25,11 +25,11 @@ public class BumpSoundManager : MonoBehaviour {
 			Sound = PlayerPrefs.GetInt("SoundOff", 0);
 			foreach (Wheel2D wheel in Script)
 			{
-				// Compression of 11 or more plays the gravel loop; 10 or less stops it even with
-				// sound off.
+				// Compression of 11 or more plays the gravel loop unless it already plays; 10 or less
+				// stops it even with sound off.
 				if(wheel.suspensionCompressionPercentage >= 11){
 					GroundCheck = true;
-					if(Sound == 0){
+					if(Sound == 0 && !gravel.audio.isPlaying){
 						gravel.audio.clip = RoadSound;
 						gravel.audio.Play();
 					}

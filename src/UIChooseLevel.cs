@@ -44,14 +44,14 @@ public class UIChooseLevel : MonoBehaviour {
         }
 
 
-        // Medal bands: Bronze 201–399, Silver 401–599, Gold above 800; medals are only switched on
+        // Medal bands: Bronze 201–399, Silver 400–800, Gold above 800; medals are only switched on
         // here, never off.
         if (BestDistance > 200 && BestDistance < 400)
         {
             NGUITools.SetActive(Bronze, true);
         }
 
-        if (BestDistance > 400 && BestDistance < 600)
+        if (BestDistance >= 400 && BestDistance <= 800)
         {
             NGUITools.SetActive(Silver, true);
         }

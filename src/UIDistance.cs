@@ -30,9 +30,9 @@ public class UIDistance : MonoBehaviour
         if(HaulMode == true)
         {
             BestDistance = PlayerPrefs.GetInt("HaulDistance", 0);
-            if(BestDistance >500 && BestDistance < 600)
+            if(BestDistance >500)
             {
-                // Reported at 100 percent only while the saved best is between 501 and 599.
+                // Reported at 100 percent once the saved best is above 500.
                 Social.ReportProgress("ACHIEVEMENT_ID_HAUL", 100, (bool success) => { });
 
             }
@@ -41,7 +41,7 @@ public class UIDistance : MonoBehaviour
         if(WheelieMode == true)
         {
             BestDistance = PlayerPrefs.GetInt("WheelieDistance", 0);
-            if (BestDistance > 250 && BestDistance < 350)
+            if (BestDistance > 250)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_WHEELIE", 100, (bool success) => { });
 
@@ -76,10 +76,12 @@ public class UIDistance : MonoBehaviour
             BestDistance = Distance;
 
 
-            if (HaulMode == true)
+            // The mode best is only replaced by a longer run, since BestDistance may hold the lower
+            // per-level best.
+            if (HaulMode == true && BestDistance > PlayerPrefs.GetInt("HaulDistance", 0))
             { PlayerPrefs.SetInt("HaulDistance", BestDistance); }
 
-             if (WheelieMode == true)
+             if (WheelieMode == true && BestDistance > PlayerPrefs.GetInt("WheelieDistance", 0))
             { PlayerPrefs.SetInt("WheelieDistance", BestDistance); }
 
              if (BajaMode == true)

@@ -24,15 +24,20 @@ public class V2DInputController : MonoBehaviour
 		vehicle.SetTorque (v);
 		vehicle.SetTilt (-bra);
 
-		// Brakes only while moving forward with the axis held fully down at exactly -1; any other
-		// axis value, or backward motion, releases the wheels every physics step.
+		// Brakes while moving forward with the axis held fully down at exactly -1; any other
+		// axis value, or backward motion, releases the wheels every physics step unless space
+		// is held.
 		if (currentSpeed > 0 && bra == -1) {
 			vehicle.StepOnBrake ();
-		} else if (currentSpeed < 0 || bra != -1) {
+		} else if ((currentSpeed < 0 || bra != -1) && !Input.GetKey ("space")) {
 			vehicle.ReleaseWheels ();
 		}
 
+	}
 
+	void Update ()
+	{
+		// Keys are read each frame, so no press or release is missed between physics steps.
 		// Start the Brake System on user input
 		if (Input.GetKeyDown ("space")) {
 			vehicle.StepOnBrake ();
@@ -41,11 +46,6 @@ public class V2DInputController : MonoBehaviour
 		if (Input.GetKeyUp ("space")) {
 			vehicle.ReleaseWheels ();
 		} 
-
-	}
-
-	void Update ()
-	{
 	}
 
 	/// <summary>

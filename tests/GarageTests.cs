@@ -195,9 +195,8 @@ public class GarageTests {
 	[Theory]
 	[InlineData(200, false, false, false)]
 	[InlineData(300, true, false, false)]
-	[InlineData(400, false, false, false)]
-	[InlineData(500, false, true, false)]
-	[InlineData(700, false, false, false)]
+	[InlineData(400, false, true, false)]
+	[InlineData(700, false, true, false)]
 	[InlineData(900, false, false, true)]
 	public void MedalsFollowTheBestDistanceBands(int best, bool bronze, bool silver, bool gold) {
 		Start("1Distance=" + best);

@@ -25,10 +25,10 @@ public class PlayTests {
 		Do("axis Vertical -1", "wait 0.04");
 		Assert.Equal(0, Vehicle().speed);
 		Level("Level1");
-		Do("axis Vertical 1", "wait 1", "axis Vertical 0", "wait 0.04");
-		Assert.True(Vehicle().speed > 0);
-		Do("key space", "wait 0.04");
+		Do("axis Vertical 1", "wait 1", "key space", "wait 1");
 		Assert.Equal(0, Vehicle().speed);
+		Do("release space", "wait 0.04");
+		Assert.True(Vehicle().speed > 0);
 	}
 
 	[Fact]
@@ -54,14 +54,20 @@ public class PlayTests {
 		Assert.Equal(levelKeyToo ? 40 : -1, Pref("0Distance"));
 	}
 
+	[Fact]
+	public void ARunBeatingOnlyTheLevelBestKeepsTheLongerModeBest() {
+		Level("Haul", "HaulDistance=500", "0Distance=10");
+		Do("move Vehicles 40 0 0", "wait 1.1");
+		Assert.Equal(500, Pref("HaulDistance"));
+		Assert.Equal(40, Pref("0Distance"));
+	}
+
 	[Theory]
 	[InlineData("Haul", 500, false)]
-	[InlineData("Haul", 550, true)]
-	[InlineData("Haul", 600, false)]
+	[InlineData("Haul", 700, true)]
 	[InlineData("Wheelie", 250, false)]
-	[InlineData("Wheelie", 300, true)]
-	[InlineData("Wheelie", 350, false)]
-	public void ModeAchievementsAreReportedInTheirBands(string mode, int best, bool reported) {
+	[InlineData("Wheelie", 400, true)]
+	public void ModeAchievementsAreReportedAboveTheirThresholds(string mode, int best, bool reported) {
 		Level(mode, mode + "Distance=" + best);
 		Do("wait 0.04");
 		Assert.Equal(reported, Social.progress.ContainsKey("ACHIEVEMENT_ID_" + mode.ToUpper()));
@@ -83,12 +89,21 @@ public class PlayTests {
 	[Fact]
 	public void CargoBeyondItsLimitOrOutOfTheBedEndsTheRun() {
 		Level("Level1");
-		Do("hit Cargo Vehicles", "move Cargo 10.9 0.5 0", "wait 1.1");
+		Do("move Cargo 10.9 0.5 0", "wait 1.1");
 		Assert.False(Recorded("load Main_Menu"));
 		Do("move Cargo 11.1 0.5 0", "wait 1");
 		Assert.True(Recorded("load Main_Menu"));
 		Level("Level1");
 		Do("wait 0.04", "enter Cargo Ground", "wait 3.9");
+		Assert.False(Recorded("load Main_Menu"));
+		Do("wait 0.2");
+		Assert.True(Recorded("load Main_Menu"));
+	}
+
+	[Fact]
+	public void TwoSecondsOfTheOldTrucksContactWithTheBoxEndTheRun() {
+		Level("Level1");
+		Do("wait 0.04", "hit Cargo Ground", "hit Cargo Vehicles", "wait 1.9");
 		Assert.False(Recorded("load Main_Menu"));
 		Do("wait 0.2");
 		Assert.True(Recorded("load Main_Menu"));
@@ -102,7 +117,9 @@ public class PlayTests {
 		Do("enter Mine Vehicles");
 		Assert.True(Find("Bomb").activeSelf);
 		Assert.False(Find("Mine").activeSelf);
-		Do("wait 0.1");
+		Do("wait 9.9");
+		Assert.NotNull(GameObject.Find("Vehicles"));
+		Do("wait 0.2");
 		Assert.Null(GameObject.Find("Vehicles"));
 	}
 

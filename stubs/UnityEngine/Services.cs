@@ -23,13 +23,14 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// Holds what the host sets: axes stay held, a key is down for one frame and up the next, a touch begins
-	/// and ends the frame after.
+	/// Holds what the host sets: axes stay held, a key is down for one frame and held until it is released,
+	/// then up for one frame; a touch begins and ends the frame after.
 	/// </summary>
 	public static class Input {
 		public static Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static HashSet<KeyCode> down = new HashSet<KeyCode>();
-		internal static HashSet<KeyCode> up = new HashSet<KeyCode>();
+		public static HashSet<KeyCode> held = new HashSet<KeyCode>();
+		public static HashSet<KeyCode> up = new HashSet<KeyCode>();
 		public static List<Touch> touchList = new List<Touch>();
 
 		public static float GetAxis(string axisName) {
@@ -40,6 +41,7 @@ namespace UnityEngine {
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyDown(string name) { return down.Contains(Key(name)); }
 		public static bool GetKeyUp(string name) { return up.Contains(Key(name)); }
+		public static bool GetKey(string name) { return held.Contains(Key(name)); }
 
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static int touchCount { get { return touchList.Count; } }
@@ -48,7 +50,7 @@ namespace UnityEngine {
 		public static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
 
 		internal static void EndFrame() {
-			up = down;
+			up = new HashSet<KeyCode>();
 			down = new HashSet<KeyCode>();
 			touchList = touchList.Where(t => t.phase == TouchPhase.Began).Select(t => new Touch { position = t.position, phase = TouchPhase.Ended }).ToList();
 		}
