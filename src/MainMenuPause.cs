@@ -150,7 +150,7 @@ public class MainMenuPause : MonoBehaviour
            
                 // Rects scale with the screen; on 1280x720 Resume sits at about (831, 72) and is
                 // 341 by 97 pixels.
-                if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2f / 20f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "Resume"))
+                if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2f / 20f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "Resume"))
                 {
                     pauseEnabled = false;
                     Time.timeScale = 1.0f;
@@ -160,11 +160,11 @@ public class MainMenuPause : MonoBehaviour
                 
 
 
-                GUI.Box(new Rect(Screen.width * 1.9f / 5, Screen.height * 2f / 20f, (Screen.width * 0.26666668f), (Screen.height * (float).85) / 3), "Hint:\n Share a first Screenshot\n with the camera\n Icon for 50,000 Coins! !");
-                GUI.Box(new Rect(Screen.width * 1.9f / 5, Screen.height * 2f / 6f, (Screen.width * 0.26666668f), (Screen.height * (float).85) / 3), "Hint:\n The Screenshot\n Button Shares with\n almost any app\n Twitter, Facebook\n hangouts ect.\n Try it out !");
+                GUI.Box(new Rect(Screen.width * 1.9f / 5, Screen.height * 2f / 20f, (Screen.width * 0.26666668f), (Screen.height * .85f) / 3), "Hint:\n Share a first Screenshot\n with the camera\n Icon for 50,000 Coins! !");
+                GUI.Box(new Rect(Screen.width * 1.9f / 5, Screen.height * 2f / 6f, (Screen.width * 0.26666668f), (Screen.height * .85f) / 3), "Hint:\n The Screenshot\n Button Shares with\n almost any app\n Twitter, Facebook\n hangouts ect.\n Try it out !");
 
 
-                if (GUI.Button(new Rect(Screen.width * 2f / 18f, Screen.height * 2f / 20f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "Music Toggle"))
+                if (GUI.Button(new Rect(Screen.width * 2f / 18f, Screen.height * 2f / 20f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "Music Toggle"))
                 {
                    
                     if (audio.isPlaying)
@@ -184,7 +184,7 @@ public class MainMenuPause : MonoBehaviour
                     }
                 }
 
-                if (GUI.Button(new Rect(Screen.width * 2f / 18f, Screen.height * 2 / 8.5f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "Sound Toggle"))
+                if (GUI.Button(new Rect(Screen.width * 2f / 18f, Screen.height * 2 / 8.5f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "Sound Toggle"))
                 {
                     // A stored value other than 0 or 1 makes this button do nothing.
                     if (Sound == 0)
@@ -199,7 +199,7 @@ public class MainMenuPause : MonoBehaviour
                     }
                 }
 
-                if (GUI.Button(new Rect(Screen.width * 2f / 18f, Screen.height * 2 / 5.4f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "Graphics"))
+                if (GUI.Button(new Rect(Screen.width * 2f / 18f, Screen.height * 2 / 5.4f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "Graphics"))
                 {
                     if (!showGraphicsDropDown)
                     {
@@ -214,21 +214,21 @@ public class MainMenuPause : MonoBehaviour
                 // Labels differ from the levels set: "Normal" sets Simple and "High" sets Good.
                 if (showGraphicsDropDown)
                 {
-                    if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2 / 8.5f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "Low(Fastest)"))
+                    if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2 / 8.5f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "Low(Fastest)"))
                     {
                         QualitySettings.currentLevel = QualityLevel.Fastest;
                     }
 
-                    if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2 / 5.4f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "Fast"))
+                    if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2 / 5.4f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "Fast"))
                     {
                         QualitySettings.currentLevel = QualityLevel.Fast;
                     }
 
-                    if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2 / 3.99f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "Normal"))
+                    if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2 / 3.99f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "Normal"))
                     {
                         QualitySettings.currentLevel = QualityLevel.Simple;
                     }
-                    if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2 / 3.17f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "High(Slow)"))
+                    if (GUI.Button(new Rect(Screen.width * 2.5f / 3.85f, Screen.height * 2 / 3.17f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "High(Slow)"))
                     {
                         QualitySettings.currentLevel = QualityLevel.Good;
                     }
@@ -241,7 +241,7 @@ public class MainMenuPause : MonoBehaviour
                 }
 
 
-                if (GUI.Button(new Rect(Screen.width * 1.9f / 5, Screen.height * 2 / 3.17f, Screen.width * 0.26666668f, (Screen.height * (float).85) / 6.3f), "Quit Game"))
+                if (GUI.Button(new Rect(Screen.width * 1.9f / 5, Screen.height * 2 / 3.17f, Screen.width * 0.26666668f, (Screen.height * .85f) / 6.3f), "Quit Game"))
                 {
                     
                         Application.Quit();

@@ -134,7 +134,7 @@ public class UIDampening : MonoBehaviour {
                 timesPurchased = PlayerPrefs.GetInt("PickupDampening",0);
                 foreach(Wheel2D wheelScript in Script)
                 {
-                     wheelScript.suspension.Damper =(0 + (timesPurchased * 2.5f));  ;  
+                     wheelScript.suspension.Damper =(0 + (timesPurchased * 2.5f));  
                      DampeningLimit = 25f;
                     
                      if (wheelScript.suspension.Damper >= DampeningLimit)
@@ -160,7 +160,7 @@ public class UIDampening : MonoBehaviour {
                 timesPurchased = PlayerPrefs.GetInt("BigFootDampening",0);
                 foreach(Wheel2D wheelScript in Script)
                 {
-                     wheelScript.suspension.Damper = (0 + (timesPurchased * 2.5f)); ;   
+                     wheelScript.suspension.Damper = (0 + (timesPurchased * 2.5f));   
                      DampeningLimit = 25f;
                     
                      if (wheelScript.suspension.Damper >= DampeningLimit)

@@ -51,7 +51,7 @@ public class UIWheelGrip : MonoBehaviour {
 			foreach (Wheel2D wheel in Script) {
 				// Every wheel gets the same grip, the base plus 0.5 per level. Level 4 gives 1.4 +
 				// 2 = 3.4, and level 10 reaches the 6.4 cap.
-				wheel.tenacity = 1.4f + ((float)timesPurchased * .5f);
+				wheel.tenacity = 1.4f + (timesPurchased * .5f);
 				WheelGripLimit = 6.4f;
 				// locked is cleared at the top of Start, so it holds for the vehicle shown now.
 				if (wheel.tenacity >= WheelGripLimit) {
@@ -80,7 +80,7 @@ public class UIWheelGrip : MonoBehaviour {
 
 			foreach (Wheel2D wheel in Script) {
 				// Same 0.5 step from a 0.4 base, so the 5.4 cap is also reached at level 10.
-				wheel.tenacity = .4f + ((float)timesPurchased * .5f);
+				wheel.tenacity = .4f + (timesPurchased * .5f);
 				WheelGripLimit = 5.4f;
 				if (wheel.tenacity >= WheelGripLimit) {
 					locked = true;
@@ -103,7 +103,7 @@ public class UIWheelGrip : MonoBehaviour {
 	
 		foreach (Wheel2D wheel in Script) {
 			// The 2.4 base puts the 7.4 cap at level 10 as well.
-			wheel.tenacity = 2.4f + ((float)timesPurchased * .5f);
+			wheel.tenacity = 2.4f + (timesPurchased * .5f);
 				WheelGripLimit = 7.4f;
 			if (wheel.tenacity >= WheelGripLimit) {
 				locked = true;
@@ -127,7 +127,7 @@ public class UIWheelGrip : MonoBehaviour {
 			timesPurchased = PlayerPrefs.GetInt ("SportCoupeWheelGrip", 0);
 	
 			foreach (Wheel2D wheel in Script) {
-				wheel.tenacity = .4f + ((float)timesPurchased * .5f);
+				wheel.tenacity = .4f + (timesPurchased * .5f);
 				WheelGripLimit = 5.4f;
 				if (wheel.tenacity >= WheelGripLimit) {
 					locked = true;
@@ -151,7 +151,7 @@ public class UIWheelGrip : MonoBehaviour {
 			timesPurchased = PlayerPrefs.GetInt ("PickupWheelGrip", 0);
 
 			foreach (Wheel2D wheel in Script) {
-				wheel.tenacity = .4f + ((float)timesPurchased * .5f);
+				wheel.tenacity = .4f + (timesPurchased * .5f);
 				WheelGripLimit = 5.4f;
 				if (wheel.tenacity >= WheelGripLimit) {
 					locked = true;
@@ -175,7 +175,7 @@ public class UIWheelGrip : MonoBehaviour {
 			timesPurchased = PlayerPrefs.GetInt ("BigFootWheelGrip", 0);
 
 			foreach (Wheel2D wheel in Script) {
-				wheel.tenacity = .4f + ((float)timesPurchased * .5f);
+				wheel.tenacity = .4f + (timesPurchased * .5f);
 				WheelGripLimit = 5.4f;
 				if (wheel.tenacity >= WheelGripLimit) {
 					locked = true;
@@ -198,7 +198,7 @@ public class UIWheelGrip : MonoBehaviour {
 				timesPurchased = PlayerPrefs.GetInt ("MotoWheelGrip", 0);
 				
 				foreach (Wheel2D wheel in Script) {
-					wheel.tenacity = .4f + ((float)timesPurchased * .5f);
+					wheel.tenacity = .4f + (timesPurchased * .5f);
 					WheelGripLimit = 5.4f;
 					if (wheel.tenacity >= WheelGripLimit) {
 						locked = true;
@@ -221,7 +221,7 @@ public class UIWheelGrip : MonoBehaviour {
 				timesPurchased = PlayerPrefs.GetInt ("BikeWheelGrip", 0);
 				
 				foreach (Wheel2D wheel in Script) {
-					wheel.tenacity = .4f + ((float)timesPurchased * .5f);
+					wheel.tenacity = .4f + (timesPurchased * .5f);
 					WheelGripLimit = 5.4f;
 					if (wheel.tenacity >= WheelGripLimit) {
 						locked = true;

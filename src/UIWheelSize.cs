@@ -39,7 +39,7 @@ public class UIWheelSize : MonoBehaviour {
 
 			foreach (Wheel2D wheel in Script) {
 				// Size grows 0.05 per level from 1.24. Level 10 gives 1.74, the cap.
-				wheel.size = 1.24f + ((float)timesPurchased * .05f);
+				wheel.size = 1.24f + (timesPurchased * .05f);
 				WheelSizeLimit = 1.74f;
 				// locked is reset at the top of Start, so "Maxed Out !" holds for the vehicle shown.
 				if (wheel.size >= WheelSizeLimit) {
@@ -66,7 +66,7 @@ public class UIWheelSize : MonoBehaviour {
 
 			foreach (Wheel2D wheel in Script) {
 				// The bus step is 0.02, so 0.44 + 10 × 0.02 = 0.64 reaches the cap at level 10.
-				wheel.size = 0.44f + ((float)timesPurchased * .02f);
+				wheel.size = 0.44f + (timesPurchased * .02f);
 				WheelSizeLimit = 0.64f;
 				if (wheel.size >= WheelSizeLimit) {
 					locked = true;
@@ -88,7 +88,7 @@ public class UIWheelSize : MonoBehaviour {
 			timesPurchased = PlayerPrefs.GetInt ("BroncoWheelSize", 0);
 			
 			foreach (Wheel2D wheel in Script) {
-				wheel.size = 1.24f + ((float)timesPurchased * .05f);
+				wheel.size = 1.24f + (timesPurchased * .05f);
 				WheelSizeLimit = 1.74f;
 				if (wheel.size >= WheelSizeLimit) {
 					locked = true;
@@ -112,7 +112,7 @@ public class UIWheelSize : MonoBehaviour {
 			
 			foreach (Wheel2D wheel in Script) {
 				// 0.63 + 10 × 0.02 = 0.83, so the cap falls at level 10.
-				wheel.size = 0.63f + ((float)timesPurchased * .02f);
+				wheel.size = 0.63f + (timesPurchased * .02f);
 				WheelSizeLimit = 0.83f;
 				if (wheel.size >= WheelSizeLimit) {
 					locked = true;
@@ -137,7 +137,7 @@ public class UIWheelSize : MonoBehaviour {
 			
 			foreach (Wheel2D wheel in Script) {
 				// 1 + 10 × 0.03 = 1.3, the cap at level 10.
-				wheel.size = 1f + ((float)timesPurchased * .03f);
+				wheel.size = 1f + (timesPurchased * .03f);
 				WheelSizeLimit = 1.3f;
 				if (wheel.size >= WheelSizeLimit) {
 					locked = true;
@@ -162,7 +162,7 @@ public class UIWheelSize : MonoBehaviour {
 			
 			foreach (Wheel2D wheel in Script) {
 				// A larger step from a lower base: 0.8 + 10 × 0.05 = 1.3.
-				wheel.size = .8f + ((float)timesPurchased * .05f);
+				wheel.size = .8f + (timesPurchased * .05f);
 				WheelSizeLimit = 1.3f;
 				if (wheel.size >= WheelSizeLimit) {
 					locked = true;
@@ -187,7 +187,7 @@ public class UIWheelSize : MonoBehaviour {
 			
 			foreach (Wheel2D wheel in Script) {
 				// 1 + 10 × 0.02 = 1.2, the cap at level 10.
-				wheel.size = 1f + ((float)timesPurchased * .02f);
+				wheel.size = 1f + (timesPurchased * .02f);
 				WheelSizeLimit = 1.2f;
 				if (wheel.size >= WheelSizeLimit) {
 					locked = true;
@@ -211,7 +211,7 @@ public class UIWheelSize : MonoBehaviour {
 			timesPurchased = PlayerPrefs.GetInt ("BikeWheelSize", 0);
 			
 			foreach (Wheel2D wheel in Script) {
-				wheel.size = 1f + ((float)timesPurchased * .02f);
+				wheel.size = 1f + (timesPurchased * .02f);
 				WheelSizeLimit = 1.2f;
 				if (wheel.size >= WheelSizeLimit) {
 					locked = true;

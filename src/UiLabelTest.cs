@@ -13,7 +13,7 @@ public class UiLabelTest : MonoBehaviour {
 	void Update( ) {
 		coins = PlayerPrefs.GetInt ("coinsFound", 0);
 		total = (coins + zero);
-		lbcoins.text = " "+total.ToString();
+		lbcoins.text = " "+total;
 	}
 	
 }

@@ -182,7 +182,7 @@ public class V2DGameSettingPanel : MonoBehaviour {
 
 	private void WheelsSettings(){
 
-		startY = Screen.height * 0.15873015f;;
+		startY = Screen.height * 0.15873015f;
 		float gap = Screen.height * 0.049751244f;
 
 		Rect boxR = new Rect(0, Screen.height * 0.15873015f, Screen.width * 0.37037036f, Screen.height * 0.7692308f);
@@ -265,7 +265,7 @@ public class V2DGameSettingPanel : MonoBehaviour {
 
 	private void GeneralSettings(){
 
-		startY = Screen.height * 0.15873015f;;
+		startY = Screen.height * 0.15873015f;
 		float gap = Screen.height * 0.049751244f;
 		Rect boxR = new Rect(0, Screen.height * 0.15873015f, Screen.width * 0.37037036f, Screen.height * 0.7692308f);
 		GUI.Box(boxR, string.Empty); 
