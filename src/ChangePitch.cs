@@ -9,8 +9,8 @@ public class ChangePitch : MonoBehaviour {
 	public float maxSpeed = 2.0f;
 	public float animationSoundRatio = 1.0f;
 	private Vehicle2D script;
-	private float currentSpeed;
-	private float torgue;
+	private float currentTorque;
+	private float torque;
 	private int Sound;	
 	
 	void Awake() {
@@ -41,10 +41,10 @@ public class ChangePitch : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		currentSpeed = script.currentTorgue;
-		torgue = script.torque;
+		currentTorque = script.currentTorgue;
+		torque = script.torque;
 		// Example: torque 100 and current torque 50 give pitch 1.5; results below 1 become 1.
-		audio.pitch = Mathf.Abs(currentSpeed / torgue + 1);
+		audio.pitch = Mathf.Abs(currentTorque / torque + 1);
 		if(audio.pitch <= 1){
 			audio.pitch = 1;
 		}

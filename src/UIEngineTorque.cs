@@ -14,7 +14,7 @@ public class UIEngineTorque : MonoBehaviour {
     int Cost ;
 	int TorqueLimit;
 	int timesPurchased;
-	float torgue;
+	float torque;
 	public bool isMainScene = false;
 	
 	Vehicle2D script;
@@ -38,7 +38,7 @@ public class UIEngineTorque : MonoBehaviour {
         {
                 script = GameObject.Find("OldTruck").GetComponent<Vehicle2D>();
                 timesPurchased = PlayerPrefs.GetInt("OldTruckTorgue",0);
-                torgue = script.torque;  
+                torque = script.torque;  
                 // Set from the base each time rather than added to the current torque, so repeated
                 // Start calls never stack; 4 purchases give 51.
                 script.torque = 47 + timesPurchased;
@@ -55,7 +55,7 @@ public class UIEngineTorque : MonoBehaviour {
         {
                 script = GameObject.Find("VeBus").GetComponent<Vehicle2D>();
                 timesPurchased = PlayerPrefs.GetInt("VeBusTorgue",0);
-                torgue = script.torque;  
+                torque = script.torque;  
                 // Twenty steps here: 70 + 20 = 90, hence "of 20".
                 script.torque = 70 + timesPurchased;
                 TorqueLimit = 90;
@@ -72,7 +72,7 @@ public class UIEngineTorque : MonoBehaviour {
         {
                 script = GameObject.Find("Bronco").GetComponent<Vehicle2D>();
                 timesPurchased = PlayerPrefs.GetInt("BroncoTorgue",0);
-                torgue = script.torque;
+                torque = script.torque;
                 script.torque = 89 + timesPurchased;  
                 TorqueLimit = 99;
 
@@ -87,7 +87,7 @@ public class UIEngineTorque : MonoBehaviour {
         {
                 script = GameObject.Find("Sport Coupe").GetComponent<Vehicle2D>();
                 timesPurchased = PlayerPrefs.GetInt("SportCoupeTorgue",0);
-                torgue = script.torque;
+                torque = script.torque;
                 script.torque = 80 + timesPurchased;
                 TorqueLimit = 100;
 
@@ -103,7 +103,7 @@ public class UIEngineTorque : MonoBehaviour {
         {
                 script = GameObject.Find("PickUp").GetComponent<Vehicle2D>();
                 timesPurchased = PlayerPrefs.GetInt("PickupTorgue",0);
-                torgue = script.torque;  
+                torque = script.torque;  
                 script.torque = 56 + timesPurchased;
                 TorqueLimit = 66;
 
@@ -121,7 +121,7 @@ public class UIEngineTorque : MonoBehaviour {
         {
                 script = GameObject.Find("BigFoot").GetComponent<Vehicle2D>();
                 timesPurchased = PlayerPrefs.GetInt("BigFootTorgue",0);
-                torgue = script.torque;  
+                torque = script.torque;  
                 script.torque = 70 + timesPurchased;
                 TorqueLimit = 80;
 
@@ -137,7 +137,7 @@ public class UIEngineTorque : MonoBehaviour {
         {
                  script = GameObject.Find("MotorCycle").GetComponent<Vehicle2D>();
                  timesPurchased = PlayerPrefs.GetInt("MotoTorgue",0);
-                 torgue = script.torque;  
+                 torque = script.torque;  
                  script.torque = 85 + timesPurchased;
                 TorqueLimit = 95;
 
@@ -152,7 +152,7 @@ public class UIEngineTorque : MonoBehaviour {
         {
                 script = GameObject.Find("TestBike").GetComponent<Vehicle2D>();
                 timesPurchased = PlayerPrefs.GetInt("BikeTorgue",0);
-                torgue = script.torque;  
+                torque = script.torque;  
                 script.torque = 30 + timesPurchased;
                 TorqueLimit = 40;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using MathfInt = System.Math;
 
 public class V2DGameSettingPanel : MonoBehaviour {
 
@@ -154,7 +153,7 @@ public class V2DGameSettingPanel : MonoBehaviour {
 
 			startY += gap;
 			// Abs makes backward rotation show as a positive number.
-			string tempRotationSpeed = MathfInt.Abs(Math.Round(w.angularSpeed, 2)).ToString();
+			string tempRotationSpeed = Math.Abs(Math.Round(w.angularSpeed, 2)).ToString();
 			GUI.Label(new Rect(15, startY, halfFieldWidth, 30), "Angular Speed:"); 
 			GUI.Label(new Rect(halfFieldWidth + 5, startY, halfFieldWidth, 30), tempRotationSpeed); 
 
