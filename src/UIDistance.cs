@@ -66,7 +66,6 @@ public class UIDistance : MonoBehaviour
     IEnumerator WaitAndPrint()
     {
         yield return new WaitForSeconds(1.0f);
-       Game_Manager Script = _GameManager.GetComponent<Game_Manager>();
 
        distance = Vector3.Distance(transform.position, target.transform.position);
         Distance = Mathf.RoundToInt(distance);
